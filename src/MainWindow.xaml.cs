@@ -39,7 +39,7 @@ namespace LanleTia
 
 
 
-        string VideoFilePath = @"C:\GarlevexLauncher\Videos\trailer.mp4";
+        public static string VideoFilePath = @"C:\GarlevexLauncher\Videos\trailer.mp4";
 
         string settingsFilePathLol = @"C:\GarlevexLauncher\LauncherData\ClientSettings.json";
 
