@@ -50,6 +50,7 @@ namespace LanleTia
         {
             InitializeComponent();
             Loaded += Trailer_Loaded;
+            Loaded += SavedLogin_Loaded;
             Closing += MainWindow_Closing;
             
         }
@@ -188,6 +189,7 @@ namespace LanleTia
 
                     LoginButton.Content = "Loading trailer, please wait...";
 
+                    File.WriteAllText(VersionFilePath, latestVersion);
                     Trailer trailerPage = new Trailer();
                     LanleTia.Utilities.Pages.OpenWindow(this, trailerPage);
                 }
@@ -383,6 +385,65 @@ namespace LanleTia
             File.WriteAllText(batchFilePath, batchContent);
         }
 
+        /// <summary>
+        /// Logs in to the backend with constants.Email and constants.Password, then goes on with
+        /// cont().
+        /// </summary>
+        private async Task BackendLogin()
+        {
+            string url = $"{constants.BackendUrl}/account/api/login/{constants.Email}/{constants.Password}";
+            Console.WriteLine($"{constants.BackendUrl}/account/api/login/{constants.Email}/***");
+            using (HttpClient client = new HttpClient())
+            {
+                // Send the GET request
+                HttpResponseMessage response = await client.GetAsync(url);
+
+                // Check if the response was successful
+                if (response.IsSuccessStatusCode)
+                {
+                    // Parse the JSON response
+
+                    string content = await response.Content.ReadAsStringAsync();
+                    JObject json = JObject.Parse(content);
+
+                    Console.WriteLine(json["Message"].ToString());
+
+                    // Check if the login was successful
+                    if (json["Message"].ToString() == "OK")
+                    {
+                        if (RememberMeToggled)
+                        {
+                            File.WriteAllText(settingsFilePathLol, JsonSerializer.Serialize(new { constants.Email, constants.Password }));
+                        }
+                        cont();
+                    }
+                    
+                    else
+                    {
+                        MessageBox.Show(json["Message"].ToString());
+                    }
+                }
+                else
+                {
+                    MessageBox.Show("Failed to login: " + response.ReasonPhrase);
+                }
+            }
+        }
+
+        /// <summary>
+        /// With saved client settings, logs in with them without the sign-in page.
+        /// </summary>
+        private async void SavedLogin_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (File.Exists(settingsFilePathLol))
+            {
+                JObject saved = JObject.Parse(File.ReadAllText(settingsFilePathLol));
+                constants.Email = saved["Email"].ToString();
+                constants.Password = saved["Password"].ToString();
+                await BackendLogin();
+            }
+        }
+
         private async void Button_Click(object sender, RoutedEventArgs e)
         {
             if (loggingin == true)
@@ -403,6 +464,7 @@ namespace LanleTia
             LoginButton.Content = "Waiting for callback...";
 
             await StartListener();
+            StopListener();
             startedtroughlol = true;
 
             HttpClient httpClient = new HttpClient();
@@ -535,39 +597,7 @@ namespace LanleTia
 
             if (startedtroughlol == true)
             {
-                string url = $"{constants.BackendUrl}/account/api/login/{constants.Email}/{constants.Password}";
-                Console.WriteLine($"{constants.BackendUrl}/account/api/login/{constants.Email}/***");
-                using (HttpClient client = new HttpClient())
-                {
-                    // Send the GET request
-                    HttpResponseMessage response = await client.GetAsync(url);
-
-                    // Check if the response was successful
-                    if (response.IsSuccessStatusCode)
-                    {
-                        // Parse the JSON response
-
-                        string content = await response.Content.ReadAsStringAsync();
-                        JObject json = JObject.Parse(content);
-
-                        Console.WriteLine(json["Message"].ToString());
-
-                        // Check if the login was successful
-                        if (json["Message"].ToString() == "OK")
-                        {
-                            cont();
-                        }
-                        
-                        else
-                        {
-                            MessageBox.Show(json["Message"].ToString());
-                        }
-                    }
-                    else
-                    {
-                        MessageBox.Show("Failed to login: " + response.ReasonPhrase);
-                    }
-                }
+                await BackendLogin();
             }
 
             else
