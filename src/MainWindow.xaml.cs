@@ -170,7 +170,16 @@ namespace LanleTia
         {
 
 
-            string latestVersion = await GetLatestTrailerVersion();
+            string latestVersion;
+            try
+            {
+                latestVersion = await GetLatestTrailerVersion();
+            }
+            catch (Exception)
+            {
+                // Without the latest version no new trailer is known: go on to Home
+                latestVersion = GetSavedTrailerVersion();
+            }
             string savedVersion = GetSavedTrailerVersion();
 
 
@@ -369,8 +378,10 @@ namespace LanleTia
             set ""CURRENT_EXE=LanleTia.exe""
             set ""NEW_EXE={Path.GetFileName(newExePath)}""
 
-            :: Delete the current executable
+            :: Delete the current executable once it has exited
+            :waitexit
             del /Q ""%~dp0%CURRENT_EXE%""
+            if exist ""%~dp0%CURRENT_EXE%"" (timeout /t 1 /nobreak >nul & goto waitexit)
 
             :: Rename the new executable to the current executable's name
             rename ""%~dp0%NEW_EXE%"" ""%CURRENT_EXE%""
@@ -396,7 +407,16 @@ namespace LanleTia
             using (HttpClient client = new HttpClient())
             {
                 // Send the GET request
-                HttpResponseMessage response = await client.GetAsync(url);
+                HttpResponseMessage response;
+                try
+                {
+                    response = await client.GetAsync(url);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Failed to login: " + ex.Message);
+                    return;
+                }
 
                 // Check if the response was successful
                 if (response.IsSuccessStatusCode)
@@ -461,13 +481,15 @@ namespace LanleTia
             });
 
             loggingin = true;
+            try
+            {
             LoginButton.Content = "Waiting for callback...";
 
             await StartListener();
             StopListener();
             startedtroughlol = true;
 
-            HttpClient httpClient = new HttpClient();
+            using HttpClient httpClient = new HttpClient();
 
             try
             {
@@ -478,10 +500,10 @@ namespace LanleTia
                 HttpResponseMessage responseJson = await httpClient.GetAsync(apiUrl);
                 string jsonResponse = await responseJson.Content.ReadAsStringAsync();
 
-                checkforupdates();
                 LoginButton.Content = "Checking for updates...";
+                await Task.Run(checkforupdates);
 
-                System.Threading.Thread.Sleep(500);
+                await Task.Delay(500);
                 LoginButton.Content = "Logging in..;";
 
                 loggingin = true;
@@ -724,6 +746,11 @@ namespace LanleTia
                     }
                 }
 
+            }
+            }
+            finally
+            {
+                loggingin = false;
             }
         }
 
