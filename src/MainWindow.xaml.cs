@@ -170,6 +170,7 @@ namespace LanleTia
         {
 
 
+            string savedVersion = GetSavedTrailerVersion();
             string latestVersion;
             try
             {
@@ -178,9 +179,8 @@ namespace LanleTia
             catch (Exception)
             {
                 // Without the latest version no new trailer is known: go on to Home
-                latestVersion = GetSavedTrailerVersion();
+                latestVersion = savedVersion;
             }
-            string savedVersion = GetSavedTrailerVersion();
 
 
             if (latestVersion != savedVersion)
