@@ -34,14 +34,14 @@ namespace LanleTia
         
         private bool RememberMeToggled;
         private bool TrailerInstalled;
-        private bool startedtroughlol;
+        private bool startedThroughSignIn;
         private bool clicked;
 
 
 
         public static string VideoFilePath = @"C:\GarlevexLauncher\Videos\trailer.mp4";
 
-        string settingsFilePathLol = @"C:\GarlevexLauncher\LauncherData\ClientSettings.json";
+        string settingsFilePath = @"C:\GarlevexLauncher\LauncherData\ClientSettings.json";
 
 
         private string bannedmeme = "https://downloads.launcher.example/Sadge.mp4";
@@ -269,7 +269,7 @@ namespace LanleTia
 
                             else
                             {
-                            codeff = code;
+                            callbackCode = code;
 
                             var responseString = ("You can now close this window!");
                             var buffer = Encoding.UTF8.GetBytes(responseString);
@@ -308,7 +308,7 @@ namespace LanleTia
         }
 
         bool loggingin = false;
-        string codeff = "";
+        string callbackCode = "";
         private static void checkforupdates()
         {
 
@@ -433,7 +433,7 @@ namespace LanleTia
                     {
                         if (RememberMeToggled)
                         {
-                            File.WriteAllText(settingsFilePathLol, JsonSerializer.Serialize(new { constants.Email, constants.Password }));
+                            File.WriteAllText(settingsFilePath, JsonSerializer.Serialize(new { constants.Email, constants.Password }));
                         }
                         cont();
                     }
@@ -455,9 +455,9 @@ namespace LanleTia
         /// </summary>
         private async void SavedLogin_Loaded(object sender, RoutedEventArgs e)
         {
-            if (File.Exists(settingsFilePathLol))
+            if (File.Exists(settingsFilePath))
             {
-                JObject saved = JObject.Parse(File.ReadAllText(settingsFilePathLol));
+                JObject saved = JObject.Parse(File.ReadAllText(settingsFilePath));
                 constants.Email = saved["Email"].ToString();
                 constants.Password = saved["Password"].ToString();
                 await BackendLogin();
@@ -471,7 +471,6 @@ namespace LanleTia
                 return;
             }
 
-            string settingsFilePath = settingsFilePathLol;
             string directoryPath = Path.GetDirectoryName(settingsFilePath);
 
             Process.Start(new ProcessStartInfo
@@ -487,14 +486,14 @@ namespace LanleTia
 
             await StartListener();
             StopListener();
-            startedtroughlol = true;
+            startedThroughSignIn = true;
 
             using HttpClient httpClient = new HttpClient();
 
             try
             {
-                // Construct the API URL with the codeff parameter
-                string apiUrl = $"https://backend.launcher.example/oauth/discordcallback/{codeff}";
+                // Construct the API URL with the callback code
+                string apiUrl = $"https://backend.launcher.example/oauth/discordcallback/{callbackCode}";
 
                 // Make a GET request to fetch JSON information
                 HttpResponseMessage responseJson = await httpClient.GetAsync(apiUrl);
@@ -531,9 +530,9 @@ namespace LanleTia
                         return;
                     }
 
-                    if (root.TryGetProperty("Username", out JsonElement UsernameElement))
+                    if (root.TryGetProperty("Username", out JsonElement usernameElement))
                     {
-                        constants.username = UsernameElement.GetString();
+                        constants.username = usernameElement.GetString();
                     }
                     else
                     {
@@ -541,9 +540,9 @@ namespace LanleTia
                         return;
                     }
 
-                    if (root.TryGetProperty("CurrentSkin", out JsonElement currentskinElement))
+                    if (root.TryGetProperty("CurrentSkin", out JsonElement currentSkinElement))
                     {
-                        constants.currentskin = currentskinElement.GetString();
+                        constants.currentskin = currentSkinElement.GetString();
                     }
                     else
                     {
@@ -569,9 +568,9 @@ namespace LanleTia
                         return;
                     }
 
-                    if (root.TryGetProperty("AccountId", out JsonElement launchmailcheck))
+                    if (root.TryGetProperty("AccountId", out JsonElement accountIdElement))
                     {
-                        constants.LaunchMail = launchmailcheck.GetString();
+                        constants.LaunchMail = accountIdElement.GetString();
                     }
                     else
                     {
@@ -580,9 +579,9 @@ namespace LanleTia
                     }
 
 
-                    if (root.TryGetProperty("LifetimeWins", out JsonElement wwns))
+                    if (root.TryGetProperty("LifetimeWins", out JsonElement lifetimeWinsElement))
                     {
-                        constants.lifetimewins = wwns.ToString();
+                        constants.lifetimewins = lifetimeWinsElement.ToString();
                     }
                     else
                     {
@@ -591,9 +590,9 @@ namespace LanleTia
                     }
 
 
-                    if (root.TryGetProperty("vbucks", out JsonElement bucs))
+                    if (root.TryGetProperty("vbucks", out JsonElement vbucksElement))
                     {
-                        constants.vbucks = bucs.ToString();
+                        constants.vbucks = vbucksElement.ToString();
                     }
                     else
                     {
@@ -617,7 +616,7 @@ namespace LanleTia
                 Directory.CreateDirectory(directoryPath);
             }
 
-            if (startedtroughlol == true)
+            if (startedThroughSignIn == true)
             {
                 await BackendLogin();
             }
@@ -625,8 +624,8 @@ namespace LanleTia
             else
             {
 
-                    string code35 = AuthCode.Password;
-                string url = $"{constants.BackendUrl}/account/api/validate/{code35}";
+                    string authCode = AuthCode.Password;
+                string url = $"{constants.BackendUrl}/account/api/validate/{authCode}";
 
                 using (HttpClient client = new HttpClient())
                 {
@@ -706,11 +705,11 @@ namespace LanleTia
                                 MessageBox.Show("You are banned!");
                                 LoginButton.Content = "Loading meme, please wait...";
 
-                                string directoryPath69 = Path.GetDirectoryName(VideoFilePath);
+                                string videoDirectoryPath = Path.GetDirectoryName(VideoFilePath);
 
-                                if (!Directory.Exists(directoryPath69)) // Check if the directory exists
+                                if (!Directory.Exists(videoDirectoryPath)) // Check if the directory exists
                                 {
-                                    Directory.CreateDirectory(directoryPath69);        // Create the directory if it doesn't exist
+                                    Directory.CreateDirectory(videoDirectoryPath);        // Create the directory if it doesn't exist
                                 }
 
                                 if (File.Exists(VideoFilePath))
