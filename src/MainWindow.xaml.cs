@@ -78,10 +78,9 @@ namespace LanleTia
             RememberMeToggled = false;
         }
 
-        /// 
+        /// <summary>
         /// Load the trailer.
-        /// 
-        /// 
+        /// </summary>
         private async void Trailer_Loaded(object sender, RoutedEventArgs e)
         {
 
@@ -200,14 +199,14 @@ namespace LanleTia
 
                     File.WriteAllText(VersionFilePath, latestVersion);
                     Trailer trailerPage = new Trailer();
-                    LanleTia.Utilities.Pages.OpenWindow(this, trailerPage);
+                    Pages.OpenWindow(this, trailerPage);
                 }
             }
             else
             {
 
                 Home home = new Home();
-                LanleTia.Utilities.Pages.OpenWindow(this, home);
+                Pages.OpenWindow(this, home);
             }
 
 
@@ -271,7 +270,7 @@ namespace LanleTia
                             {
                             callbackCode = code;
 
-                            var responseString = ("You can now close this window!");
+                            var responseString = "You can now close this window!";
                             var buffer = Encoding.UTF8.GetBytes(responseString);
                             response.ContentLength64 = buffer.Length;
                             using (var output = response.OutputStream)
@@ -314,7 +313,6 @@ namespace LanleTia
 
             string versionUrl = "https://backend.launcher.example/api/launcher/version";
             string newExeUrl = "https://updates.launcher.example/LanleTia.exe";
-            string mainExeName = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
             string batchFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "update.bat");
 
             string newExePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LanleTiaUPDATE.exe");
@@ -337,7 +335,7 @@ namespace LanleTia
                     CreateBatchFile(batchFilePath, newExePath);
 
                     // Start the batch file
-                    System.Diagnostics.Process.Start(batchFilePath);
+                    Process.Start(batchFilePath);
 
                     // Exit the application to allow the batch file to overwrite the executable
                     Environment.Exit(0);
@@ -368,8 +366,6 @@ namespace LanleTia
 
         private static void CreateBatchFile(string batchFilePath, string newExePath)
         {
-            string mainExeName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LanleTia.exe");
-
             string batchContent = $@"
             @echo off
             setlocal
@@ -624,8 +620,7 @@ namespace LanleTia
             else
             {
 
-                    string authCode = AuthCode.Password;
-                string url = $"{constants.BackendUrl}/account/api/validate/{authCode}";
+                string url = $"{constants.BackendUrl}/account/api/validate/{AuthCode.Password}";
 
                 using (HttpClient client = new HttpClient())
                 {
@@ -721,7 +716,7 @@ namespace LanleTia
                                 Application.Current.Dispatcher.Invoke(() =>
                                 {
                                 Trailer trailerPage = new Trailer();
-                                LanleTia.Utilities.Pages.OpenWindow(this, trailerPage);
+                                Pages.OpenWindow(this, trailerPage);
                             });
 
                                 await Task.Delay(20_000);
