@@ -21,15 +21,15 @@ namespace LanleTia
         public News()
         {
             InitializeComponent();
-            LoadUserData(null, null);
-            this.Closed += Home_Closed;
+            LoadNews(null, null);
+            this.Closed += News_Closed;
         }
 
         /// <summary>
         /// Called directly from the constructor, with null for both arguments, since neither is
         /// used. Runs as async void, so the window shows "Loading..." until the reply arrives.
         /// </summary>
-        private async void LoadUserData(object sender, RoutedEventArgs e)
+        private async void LoadNews(object sender, RoutedEventArgs e)
         {
             Title.Text = "Loading...";
             Message.Text = "";
@@ -45,10 +45,10 @@ namespace LanleTia
 
                     string json = await response.Content.ReadAsStringAsync();
 
-                    var userData = JsonConvert.DeserializeObject<LauncherNews>(json);
+                    var news = JsonConvert.DeserializeObject<LauncherNews>(json);
 
-                    Title.Text = userData.Title;
-                    Message.Text = userData.Message;
+                    Title.Text = news.Title;
+                    Message.Text = news.Message;
                 }
                 catch (Exception ex)
                 {
@@ -83,7 +83,7 @@ namespace LanleTia
         /// <summary>
         /// Any close of this window shuts down the application.
         /// </summary>
-        private void Home_Closed(object sender, EventArgs e)
+        private void News_Closed(object sender, EventArgs e)
         {
             System.Windows.Application.Current.Shutdown();
         }

@@ -24,7 +24,7 @@ namespace LanleTia
         public Shop()
         {
             InitializeComponent();
-            this.Closed += Home_Closed;
+            this.Closed += Shop_Closed;
             // Not awaited, so the window shows before any data arrives and the tiles fill in
             // later. Every failure is caught inside, so nothing escapes this unobserved task.
             LoadShopDataAsync();
@@ -120,7 +120,7 @@ namespace LanleTia
             // here.
             BitmapImages.Add(new ItemBitmap(itemType, bitmap));
 
-            string baseUrl = $"https://fortnite-api.com/v2/cosmetics/br/{id}";
+            string detailsUrl = $"https://fortnite-api.com/v2/cosmetics/br/{id}";
 
             using (HttpClient client = new HttpClient())
             {
@@ -128,7 +128,7 @@ namespace LanleTia
                 {
                     // When this lookup fails, the image is not shown either, because Source is
                     // only set in the switch after the name arrives.
-                    HttpResponseMessage response = await client.GetAsync(baseUrl);
+                    HttpResponseMessage response = await client.GetAsync(detailsUrl);
                     response.EnsureSuccessStatusCode();
 
                     string json = await response.Content.ReadAsStringAsync();
@@ -207,7 +207,7 @@ namespace LanleTia
         /// Closing this window ends the whole app. Pages.OpenWindow must therefore not close it in
         /// a way that fires this while moving to another page.
         /// </summary>
-        private void Home_Closed(object sender, EventArgs e)
+        private void Shop_Closed(object sender, EventArgs e)
         {
             System.Windows.Application.Current.Shutdown();
         }

@@ -6,7 +6,7 @@ namespace LanleTia.Utilities
     {
         /// <summary>
         /// Shows the next window and takes the current one off screen without closing it, since
-        /// closing a page fires its Home_Closed, which shuts the program down. The next window
+        /// closing a page fires its Closed handler, which shuts the program down. The next window
         /// becomes the application's MainWindow, so closing it ends the program.
         /// </summary>
         public static void OpenWindow(Window current, Window next)
