@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Windows;
 using System.Windows.Input;
 using LanleTia.Utilities;
@@ -18,18 +16,11 @@ namespace LanleTia
             Vbucks.Text = "V-Bucks: " + constants.vbucks;
             LifetimeWins.Text = "Lifetime wins: " + constants.lifetimewins;
             CurrentSkin.Text = "Current skin: " + constants.currentskin;
-            this.Closed += Home_Closed;
         }
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            string filePath = @"C:\GarlevexLauncher\LauncherData\ClientSettings.json";
-            if (File.Exists(filePath))
-            {
-                File.Delete(filePath);
-            }
-
-            Pages.OpenWindow(this, new MainWindow());
+            Pages.LogOut(this);
         }
 
         private void FluentWindow_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -38,11 +29,6 @@ namespace LanleTia
             {
                 DragMove();
             }
-        }
-
-        private void Home_Closed(object sender, EventArgs e)
-        {
-            System.Windows.Application.Current.Shutdown();
         }
 
         private void Button_Click_2(object sender, RoutedEventArgs e)

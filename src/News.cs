@@ -60,16 +60,7 @@ namespace LanleTia
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            string filePath = @"C:\GarlevexLauncher\LauncherData\ClientSettings.json";
-            if (File.Exists(filePath))
-            {
-                File.Delete(filePath);
-            }
-
-            // Logging out deletes the saved client settings before MainWindow opens, as on the
-            // Shop page.
-            Pages.OpenWindow(this, new MainWindow());
-
+            Pages.LogOut(this);
         }
 
         private void FluentWindow_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)

@@ -183,16 +183,7 @@ namespace LanleTia
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            string filePath = @"C:\GarlevexLauncher\LauncherData\ClientSettings.json";
-            if (File.Exists(filePath))
-            {
-                File.Delete(filePath);
-            }
-
-            // MainWindow opens after the settings file is gone, so it starts without the saved
-            // client settings.
-            Pages.OpenWindow(this, new MainWindow());
-
+            Pages.LogOut(this);
         }
 
         private void FluentWindow_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
